@@ -15,14 +15,14 @@ public class ColumnUtil {
 			ArrayList list = (ArrayList)entry.Value;
 			if (list.Count > 2) {
 				foreach (FloorCoordinate coordinate in list) {
-					XModule xmod = GlobalAbstraction.instance.getObjectFromModel(coordinate.getXmoduleId());
+					XModule sideXmod = GlobalAbstraction.instance.getObjectFromModel(coordinate.getXmoduleId());
 					if (coordinate.getDirection().Equals(XModule.LEFT_CONST)) {
 						// The side segments of frames in a merged column are hidden, because the
 						// new column modules replace them.
-						xmod.getLeftSegment().setVisible(false);
+						sideXmod.getLeftSegment().setVisible(false);
 					}
 					else if(coordinate.getDirection().Equals(XModule.RIGHT_CONST)) {
-						xmod.getRightSegment().setVisible(false);
+						sideXmod.getRightSegment().setVisible(false);
 					}
 				}
 

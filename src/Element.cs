@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// One part of a frame, wrapping its game object. Visible means the object is active.
+/// </summary>
+public class Element {
+
+	protected GameObject element;
+
+	public Element(GameObject element) {
+		this.element = element;
+	}
+
+	public GameObject getElement() {
+		return this.element;
+	}
+
+	public bool isVisible() {
+		return this.element.activeSelf;
+	}
+
+	public void setVisible(bool visible) {
+		this.element.SetActive(visible);
+	}
+
+	public bool isRendererEnabled() {
+		return this.element.renderer.enabled;
+	}
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+using System.Collections;
+
+public class XSketchUtil {
+
+	/// <summary>
+	/// Destroys every frame's objects and draws it again from its configuration, keeping its id,
+	/// its place in the model and the selection.
+	/// </summary>
+	public static void updateFlow() {
+		foreach (XModule old in GlobalAbstraction.instance.getAllXModules()) {
+			Object.Destroy(old.getParent());
+			GlobalAbstraction.instance.replaceObjectInModel(GraphicUtils.drawXModule(old.getConfiguration()));
+		}
+		updateFlowWithoutRedrawing();
+	}
+
+	/// <summary>
+	/// On the frames as they are: replaces the columns of an earlier pass, puts the stored
+	/// connector places back, sets the feet and updates the list of materials.
+	/// </summary>
+	public static void updateFlowWithoutRedrawing() {
+		XModule[] xmodules = GlobalAbstraction.instance.getAllXModules();
+		foreach (XModule xmodule in xmodules) {
+			destroySegment(xmodule.getColumnSegment1());
+			destroySegment(xmodule.getColumnSegment2());
+			xmodule.setColumnSegment1(null);
+			xmodule.setColumnSegment2(null);
+		}
+		Hashtable columns = ColumnUtil.DetectColumns();
+		ColumnUtil.CollisionAlgorithm(columns);
+		GraphicUtils.recalculateConnector(xmodules);
+		FootUtil.IdentifyAndSetFeetOnXModules(columns);
+		ListOfMaterials.updateGUIContent();
+	}
+
+	private static void destroySegment(Segment segment) {
+		if (segment == null) {
+			return;
+		}
+		foreach (Module module in segment.getModules()) {
+			Object.Destroy(module.getElement());
+		}
+		foreach (Connector connector in segment.getConnectors()) {
+			Object.Destroy(connector.getElement());
+		}
+	}
+}
