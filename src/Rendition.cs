@@ -65,6 +65,7 @@ public class Rendition
         // Cubes and feet are parented here. They share the pivot position of the sketch parent, so
         // the final RotateAround moves them as one rigid group.
         GameObject xmoduleRenderingParent = new GameObject();
+        GlobalAbstraction.getRenderedObjectsList().Add(xmoduleRenderingParent);
         xmoduleRenderingParent.transform.position = xmodule.getParent().transform.position;
 
         ArrayList cubesList = XModuleUtils.getCubesAsList(xmodule);
