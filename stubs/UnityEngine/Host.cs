@@ -1,6 +1,5 @@
 // Not engine API: the host part of the stand-in for the game engine (UnityEngine 4.x API). It plays
 // what the engine does around the scripts: frames, input, level loading, the screen as a list of controls.
-// needs: Vector3.Scale, Vector3.normalized, Quaternion.Inverse, Quaternion.AngleAxis/Euler, Mathf.Min/Max, Bounds(center, size), Ray.GetPoint, RaycastHit settable fields, GUI.NewFrame/GUI.controls
 using System;
 using System.Collections.Generic;
 
