@@ -1,15 +1,7 @@
 using UnityEngine;
 
-public class Column2Script : AbstractSelectionScript {
-
-	protected override void updateColors() {
-		if (this.xmodule == null) {
-			return;
-		}
-		transform.renderer.material.color = Configuration.FRAME_COLOR;
-	}
-
-	protected override string getTooltipText() {
-		return null;
-	}
+/// <summary>
+/// The second column of a frame behaves as the first.
+/// </summary>
+public class Column2Script : Column1Script {
 }
