@@ -139,7 +139,9 @@ public class Program {
 		if (!transform.gameObject.activeSelf) {
 			return;
 		}
-		output.WriteLine(indent + transform.name + " " + transform.position + " " + transform.localScale);
+		TextMesh textMesh = (TextMesh)transform.GetComponent(typeof(TextMesh));
+		output.WriteLine(indent + transform.name + " " + transform.position + " " + transform.localScale
+			+ (textMesh != null ? " \"" + textMesh.text + "\"" : string.Empty));
 		for (int i = 0; i < transform.childCount; i++) {
 			printTree(transform.GetChild(i), indent + "  ", output);
 		}

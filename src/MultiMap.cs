@@ -9,14 +9,6 @@ public class MultiMap {
 	private ArrayList keys = new ArrayList();
 	private Hashtable values = new Hashtable();
 
-	public void Add(object key, object value) {
-		if (!this.values.ContainsKey(key)) {
-			this.keys.Add(key);
-			this.values.Add(key, new ArrayList());
-		}
-		((ArrayList)this.values[key]).Add(value);
-	}
-
 	public ICollection GetKeys() {
 		return this.keys;
 	}
