@@ -23,6 +23,14 @@ public class Element {
 		this.element.SetActive(visible);
 	}
 
+	/// <summary>
+	/// Destroy takes effect at the end of the frame, so the part is hidden at once too.
+	/// </summary>
+	public void destroy() {
+		this.setVisible(false);
+		Object.Destroy(this.element);
+	}
+
 	public bool isRendererEnabled() {
 		return this.element.renderer.enabled;
 	}

@@ -44,6 +44,18 @@ public class Segment {
 		return positions;
 	}
 
+	/// <summary>
+	/// Hides and destroys its modules and connectors.
+	/// </summary>
+	public void destroy() {
+		foreach (Module module in this.modules) {
+			module.destroy();
+		}
+		foreach (Connector connector in this.connectors) {
+			connector.destroy();
+		}
+	}
+
 	public void setVisible(bool visible) {
 		foreach (Module module in this.modules) {
 			module.setVisible(visible);

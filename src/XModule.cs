@@ -183,12 +183,7 @@ public class XModule {
 	/// </summary>
 	public void removeBottom() {
 		if (this.bottomSegment != null) {
-			foreach (Module module in this.bottomSegment.getModules()) {
-				destroy(module);
-			}
-			foreach (Connector connector in this.bottomSegment.getConnectors()) {
-				destroy(connector);
-			}
+			this.bottomSegment.destroy();
 			this.bottomSegment = null;
 		}
 		this.configuration.removeBottomElement();
@@ -199,23 +194,15 @@ public class XModule {
 	/// </summary>
 	public void removeCanvas() {
 		if (this.canvasFront != null) {
-			destroy(this.canvasFront);
+			this.canvasFront.destroy();
 		}
 		if (this.canvasBack != null) {
-			destroy(this.canvasBack);
+			this.canvasBack.destroy();
 		}
 		this.canvasFront = null;
 		this.canvasBack = null;
 		this.textFront = null;
 		this.textBack = null;
 		this.configuration.removeCanvasElement();
-	}
-
-	/// <summary>
-	/// Destroy takes effect at the end of the frame, so the part is hidden at once too.
-	/// </summary>
-	private static void destroy(Element element) {
-		element.setVisible(false);
-		Object.Destroy(element.getElement());
 	}
 }

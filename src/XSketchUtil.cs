@@ -22,8 +22,12 @@ public class XSketchUtil {
 	public static void updateFlowWithoutRedrawing() {
 		XModule[] xmodules = GlobalAbstraction.instance.getAllXModules();
 		foreach (XModule xmodule in xmodules) {
-			destroySegment(xmodule.getColumnSegment1());
-			destroySegment(xmodule.getColumnSegment2());
+			if (xmodule.getColumnSegment1() != null) {
+				xmodule.getColumnSegment1().destroy();
+			}
+			if (xmodule.getColumnSegment2() != null) {
+				xmodule.getColumnSegment2().destroy();
+			}
 			xmodule.setColumnSegment1(null);
 			xmodule.setColumnSegment2(null);
 		}
@@ -32,17 +36,5 @@ public class XSketchUtil {
 		GraphicUtils.recalculateConnector(xmodules);
 		FootUtil.IdentifyAndSetFeetOnXModules(columns);
 		ListOfMaterials.updateGUIContent();
-	}
-
-	private static void destroySegment(Segment segment) {
-		if (segment == null) {
-			return;
-		}
-		foreach (Module module in segment.getModules()) {
-			Object.Destroy(module.getElement());
-		}
-		foreach (Connector connector in segment.getConnectors()) {
-			Object.Destroy(connector.getElement());
-		}
 	}
 }
