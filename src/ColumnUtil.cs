@@ -129,7 +129,7 @@ public class ColumnUtil {
 
 						// mai stiu ca restul impartirii este POZITIV
 						if (rest > 0f) {
-							string direction = isRightOrLeftModule(xmod.getLowerLeftCube(), oldCell);
+							string direction = findDirectionForColumn(coordinates[i].getDirection(), xmod, oldCell);
 							Vector3 size = GraphicUtils.calculateSizeOfModule(rest, direction);
 							// The remainder piece sits on top of the full modules, centred half
 							// its height above their top.

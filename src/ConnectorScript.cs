@@ -276,8 +276,8 @@ public class ConnectorScript : AbstractSelectionScript {
                             return;
                         }
                         // get the first and second module:
-                        Module m1 = m3[1];
-                        Module m2 = m3[0];
+                        Module m1 = m3[0];
+                        Module m2 = m3[1];
 
                         Vector3 temPoint = GraphicUtils.findPositionOnFakePlane(xmodule.getObjectCoordinate(), Input.mousePosition);
                         Vector3 newPos = new Vector3(temPoint.x, oldPosition.y, oldPosition.z);
@@ -286,8 +286,8 @@ public class ConnectorScript : AbstractSelectionScript {
                         Vector3 tempV = GraphicUtils.snapX(newPos);
                         Vector3 temp3 = GraphicUtils.round(new Vector3(tempV.x + 0.1f, tempV.y, tempV.z));
 
-                        float m2Max = Mathf.Round(m1.getElement().transform.position.x + m1.getElement().transform.localScale.x / 2);
-                        float m1Min = Mathf.Round(m2.getElement().transform.position.x - m2.getElement().transform.localScale.x / 2);
+                        float m2Max = Mathf.Round(m2.getElement().transform.position.x + m2.getElement().transform.localScale.x / 2);
+                        float m1Min = Mathf.Round(m1.getElement().transform.position.x - m1.getElement().transform.localScale.x / 2);
 
                         // Unlike the y and z cases, the upper bound here has no 1-unit margin.
                         if (temp3.x < m1Min + 1 || temp3.x > m2Max)

@@ -74,8 +74,7 @@ public class ListOfMaterials : MonoBehaviour
 
     /// <summary>
     /// Counts visible profiles and cubes by length, and adds connectors, small and large feet,
-    /// accessories and one banner line per visible canvas. Each module is gathered before the empty
-    /// check.
+    /// accessories and one banner line per visible canvas.
     /// </summary>
     public static string convertModelIntoText()
     {
@@ -85,6 +84,11 @@ public class ListOfMaterials : MonoBehaviour
         ArrayList smallFeetList = new ArrayList();
         ArrayList largeFeetList = new ArrayList();
         XModule[] xmodules = GlobalAbstraction.instance.getAllXModules();
+        if ((xmodules) == null || (xmodules).Length == 0)
+        {
+            // With no modules, only the accessories are listed.
+            return generateAccessories();
+        }
         for (int i = 0; i < (xmodules).Length; i++)
         {
             addToSortedList(XModuleUtils.getModulesAsList(xmodules[i]), moduleList);
@@ -92,12 +96,6 @@ public class ListOfMaterials : MonoBehaviour
             connectorsList.AddRange(XModuleUtils.getConnectorsAsList(xmodules[i]));
             smallFeetList.AddRange(XModuleUtils.getSmallFeetAsList(xmodules[i]));
             largeFeetList.AddRange(XModuleUtils.getLargeFeetAsList(xmodules[i]));
-        }
-
-        if ((xmodules) == null || (xmodules).Length == 0)
-        {
-            // With no modules, only the accessories are listed.
-            return generateAccessories();
         }
         string text = Configuration.MATERIAL_LIST_MODULES_LABEL + "\n";
         text += moduleList.generateString(true, true);
@@ -189,18 +187,18 @@ public class ListOfMaterials : MonoBehaviour
         if (keys != null && keys.Count > 0)
         {
             accessories = Configuration.MATERIAL_LIST_ACCESSORIES_LABEL + "\n";
-        }
-        foreach (string key in keys)
-        {
-            ArrayList accs = map.GetValues(key);
-            if (accs.Count == 1)
+            foreach (string key in keys)
             {
-                accessories += (accs.Count + " " + key + "\n");
-            }
-            else
-            {
-                accessories += (accs.Count + " " + key + "'s\n");
+                ArrayList accs = map.GetValues(key);
+                if (accs.Count == 1)
+                {
+                    accessories += (accs.Count + " " + key + "\n");
+                }
+                else
+                {
+                    accessories += (accs.Count + " " + key + "'s\n");
 
+                }
             }
         }
         if (keys != null && keys.Count > 0)

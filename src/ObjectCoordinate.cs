@@ -26,14 +26,12 @@ public class ObjectCoordinate {
 	}
 
 	public void clearModel() {
-		// Vector3 is a struct passed by value, so clearVector changes only its own copy and these
-		// fields stay as they were.
-		this.clearVector(this.startingPoint);
-		this.clearVector(this.widthPoint);
-		this.clearVector(this.heightPoint);
+		this.clearVector(ref this.startingPoint);
+		this.clearVector(ref this.widthPoint);
+		this.clearVector(ref this.heightPoint);
 	}
 	
-	private void clearVector(Vector3 vector3) {
+	private void clearVector(ref Vector3 vector3) {
 		vector3.x = clearValue;
 		vector3.y = clearValue;
 		vector3.z = clearValue;
@@ -164,9 +162,7 @@ public class ObjectCoordinate {
 
 	public static ObjectCoordinate translate(Vector3 startingPoint, Vector3 widthPoint, Vector3 heightPoint, Vector3 newStartingPosition) {
 		Vector3 newWidthPoint = widthPoint - startingPoint + newStartingPosition;
-		// Unlike the instance translate, this keeps the old width point's x and z for the height
-		// point, not the moved one.
-		Vector3 newHeightPoint = new Vector3(widthPoint.x, heightPoint.y, widthPoint.z);
+		Vector3 newHeightPoint = new Vector3(newWidthPoint.x, heightPoint.y, newWidthPoint.z);
 		return new ObjectCoordinate(newStartingPosition, newWidthPoint, newHeightPoint);
 	}
 

@@ -23,8 +23,8 @@ public class Rendition
 
     /// <summary>
     /// Goes back from the rendered view to the sketch. It destroys each module's parent object and
-    /// every object that the render pass added to the shared rendered-objects list, then restores
-    /// the sketch background and floor.
+    /// every object that the render pass added to the shared rendered-objects list, empties that
+    /// list, then restores the sketch background and floor.
     /// </summary>
     public static void RenderSketch()
     {
@@ -40,6 +40,7 @@ public class Rendition
         {
             UnityEngine.Object.Destroy(go);
         }
+        al.Clear();
         XSketchUtil.updateFlow();
         Camera.allCameras[0].backgroundColor = Configuration.WORLD_BACKGROUND_COLOR;
         GameObject scene = GameObject.Find(Configuration.SCENE_CONST);

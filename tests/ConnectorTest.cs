@@ -81,6 +81,9 @@ public class ConnectorTest : FrameTest {
 		Assert.Equal("6:10 15.5:9", this.beams(1, "Bottom", p => p.z, s => s.x));
 
 		this.drag(v(11.1f, 0.7f, -0.2f), v(6, 0.7f, -0.2f));
+		// Each beam keeps its side from one frame to the next.
+		this.run("wait 1");
+		Assert.Equal("3.5:5 13:14", this.beams(0, "Bottom", p => p.x, s => s.x));
 		this.run("up\nwait 1");
 		Assert.Equal(6.1f, this.parts(0, "HorizontalConnector")[0].position.x, 1);
 		Assert.Equal("3.5:5 13:14", this.beams(0, "Bottom", p => p.x, s => s.x));
