@@ -142,7 +142,7 @@ public class ColumnUtil {
 						else {
 							columnModule = GraphicUtils.createGameObject(size, position, xmod.getParent().transform, XModule.COLUMN_CONST2);
 						}
-						GraphicUtils.createDimensionsOnGameObject(columnModule, size, findDirectionForColumn(coordinates[i].getDirection(), xmod, oldCell));
+						GraphicUtils.createDimensionsOnGameObject(columnModule, size, direction);
 						modules.Add(new Module(columnModule));
 						}
 					}

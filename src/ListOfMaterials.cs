@@ -200,9 +200,6 @@ public class ListOfMaterials : MonoBehaviour
 
                 }
             }
-        }
-        if (keys != null && keys.Count > 0)
-        {
             accessories += "\n";
         }
         return accessories;
