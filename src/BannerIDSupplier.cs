@@ -17,11 +17,11 @@ public class BannerIDSupplier {
 			return string.Empty+IDs[counter];
 		} else {
 			// Index 26 maps to A and raises idNum to 1.
-			int moneyNum = counter % IDs.Length;
-			if (moneyNum == 0) {
+			int letterIndex = counter % IDs.Length;
+			if (letterIndex == 0) {
 				idNum +=1;
 			}
-			return IDs[moneyNum] + string.Empty + idNum;
+			return IDs[letterIndex] + string.Empty + idNum;
 		}
 	}
 	

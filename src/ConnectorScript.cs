@@ -264,20 +264,20 @@ public class ConnectorScript : AbstractSelectionScript {
                     Vector3 oldPosition = lastDragPosition;
 
                     // Check the bottom and top locations:
-                    float abs = xmodule.getObjectCoordinate().getStartingPoint().x - xmodule.getObjectCoordinate().getWidthPoint().x;
+                    float xAngleSign = xmodule.getObjectCoordinate().getStartingPoint().x - xmodule.getObjectCoordinate().getWidthPoint().x;
 
                     // A non-zero width along x means the frame runs along x; zero means it runs
                     // along z and is handled in the else branch.
-                    if (abs != 0)
+                    if (xAngleSign != 0)
                     {
-                        Module[] m3 = XModuleUtils.findClosestHorizontalModules(segment, currentConnector, true);
-                        if (m3 == null)
+                        Module[] closestModules = XModuleUtils.findClosestHorizontalModules(segment, currentConnector, true);
+                        if (closestModules == null)
                         {
                             return;
                         }
                         // get the first and second module:
-                        Module m1 = m3[0];
-                        Module m2 = m3[1];
+                        Module m1 = closestModules[0];
+                        Module m2 = closestModules[1];
 
                         Vector3 temPoint = GraphicUtils.findPositionOnFakePlane(xmodule.getObjectCoordinate(), Input.mousePosition);
                         Vector3 newPos = new Vector3(temPoint.x, oldPosition.y, oldPosition.z);
@@ -372,16 +372,16 @@ public class ConnectorScript : AbstractSelectionScript {
                     else
                     {
 
-                        Module[] m2 = XModuleUtils.findClosestHorizontalModules(segment, currentConnector, false);
+                        Module[] closestModules = XModuleUtils.findClosestHorizontalModules(segment, currentConnector, false);
 
-                        if (m2 == null)
+                        if (closestModules == null)
                         {
                             return;
                         }
 
                         // Order them correctly:
-                        Module m1 = m2[0];
-                        Module m3 = m2[1];
+                        Module m1 = closestModules[0];
+                        Module m3 = closestModules[1];
                         // Puts the module with the larger z into m1, so that its far edge becomes
                         // m2Max and m3's near edge becomes m1Min.
                         if (m1.getElement().transform.position.z < m3.getElement().transform.position.z)

@@ -45,20 +45,20 @@ public class FootUtil {
 			// follow each other in the list are found to be perpendicular.
 			c.setSize (Configuration.Footsize.LARGE);
 			
-			XModule large = null, small = null;
+			XModule previous = null, current = null;
 			foreach (string theID in IDs) {
-				large = small;
-				small = GlobalAbstraction.instance.getObjectFromModel(theID);
-				if (large != null && small != null) {
-					Vector3 vectorSmall = small.getObjectCoordinate().getWidthPoint()	
-					                    - small.getObjectCoordinate().getStartingPoint();
-					Vector3 vectorLarge = large.getObjectCoordinate().getWidthPoint()
-					                    - large.getObjectCoordinate().getStartingPoint();
+				previous = current;
+				current = GlobalAbstraction.instance.getObjectFromModel(theID);
+				if (previous != null && current != null) {
+					Vector3 currentWidth = current.getObjectCoordinate().getWidthPoint()	
+					                    - current.getObjectCoordinate().getStartingPoint();
+					Vector3 previousWidth = previous.getObjectCoordinate().getWidthPoint()
+					                    - previous.getObjectCoordinate().getStartingPoint();
 				
 					// A dot product of zero means the width directions are perpendicular; the test
 					// needs an exact zero, so nearly perpendicular modules keep large feet.
-					float angle = Vector3.Dot (vectorSmall, vectorLarge);
-					if (angle == 0) { // Perpediculer
+					float dotProduct = Vector3.Dot (currentWidth, previousWidth);
+					if (dotProduct == 0) { // Perpediculer
 						c.setSize(Configuration.Footsize.SMALL);
 						break;
 					}

@@ -465,16 +465,16 @@ public class GraphicUtils{
 	/// </summary>
 	private static GameObject createDimensionLabelOnGameObject(float size){
 		
-		GameObject width = Configuration.createModulesText();
+		GameObject label = Configuration.createModulesText();
 		
-		float z = Mathf.Round(size*10);
+		float length = Mathf.Round(size*10);
 		if(StartupWizard.us)
-			z = Mathf.Round(z / Configuration.US_MEASURES_CONSTANT);
-		TextMesh Zmesh = (TextMesh)width.GetComponent("TextMesh");
+			length = Mathf.Round(length / Configuration.US_MEASURES_CONSTANT);
+		TextMesh textMesh = (TextMesh)label.GetComponent("TextMesh");
 		 
-		Zmesh.text = z+string.Empty;
+		textMesh.text = length+string.Empty;
 		
-		return width;
+		return label;
 	}
 	
 	/***
@@ -1480,21 +1480,20 @@ public class GraphicUtils{
 		float correctFirstScale = Mathf.Round(connector.getElement().transform.position.x-sleft);
 		float correctSecondScale = Mathf.Round(sright - connector.getElement().transform.position.x);
 		
-		// Despite the names, fposition and sposition hold the new scales and fscale and sscale
-		// hold the new positions; they are applied crosswise below. Each value is rounded to one
-		// decimal.
-		Vector3 fposition = round(new Vector3(correctFirstScale, moduleX.getElement().transform.localScale.y, moduleX.getElement().transform.localScale.z));
-		Vector3 fscale = round(new Vector3(sleft+correctFirstScale/2, moduleX.getElement().transform.position.y, moduleX.getElement().transform.position.z));
-		Vector3 sposition = round(new Vector3(correctSecondScale, moduleY.getElement().transform.localScale.y, moduleY.getElement().transform.localScale.z));
+		// The first scale and position go to moduleY and the second ones to moduleX, crosswise.
+		// Each value is rounded to one decimal.
+		Vector3 firstScale = round(new Vector3(correctFirstScale, moduleX.getElement().transform.localScale.y, moduleX.getElement().transform.localScale.z));
+		Vector3 firstPosition = round(new Vector3(sleft+correctFirstScale/2, moduleX.getElement().transform.position.y, moduleX.getElement().transform.position.z));
+		Vector3 secondScale = round(new Vector3(correctSecondScale, moduleY.getElement().transform.localScale.y, moduleY.getElement().transform.localScale.z));
 		// The y of this position is taken from moduleX, not moduleY, so moduleX keeps its own
 		// height after the swap.
-		Vector3 sscale = round(new Vector3(sright-correctSecondScale/2, 
+		Vector3 secondPosition = round(new Vector3(sright-correctSecondScale/2, 
 			moduleX.getElement().transform.position.y,  moduleY.getElement().transform.position.z));
 		
-		moduleY.getElement().transform.localScale = fposition;
-        moduleY.getElement().transform.position = fscale;
-        moduleX.getElement().transform.localScale = sposition;
-        moduleX.getElement().transform.position = sscale;
+		moduleY.getElement().transform.localScale = firstScale;
+        moduleY.getElement().transform.position = firstPosition;
+        moduleX.getElement().transform.localScale = secondScale;
+        moduleX.getElement().transform.position = secondPosition;
 
 		// The old size labels are children of the modules, so they are destroyed and rebuilt
 		// because the lengths changed.
@@ -1504,8 +1503,8 @@ public class GraphicUtils{
 		for(int i=0; i<moduleY.getElement().transform.childCount; i++)
 			GameObject.Destroy(moduleY.getElement().transform.GetChild(i).gameObject);
 		
-		createDimensionsOnGameObject(moduleX.getElement().gameObject, sposition, XModule.BOTTOM_CONST);
-		createDimensionsOnGameObject(moduleY.getElement().gameObject, fposition, XModule.BOTTOM_CONST);
+		createDimensionsOnGameObject(moduleX.getElement().gameObject, secondScale, XModule.BOTTOM_CONST);
+		createDimensionsOnGameObject(moduleY.getElement().gameObject, firstScale, XModule.BOTTOM_CONST);
 
 	}
 
@@ -1528,27 +1527,27 @@ public class GraphicUtils{
 			GameObject.Destroy(moduleY.getElement().transform.GetChild(i).gameObject);
 
 		
-		Vector3 fposition = round(new Vector3(correctFirstScale, moduleX.getElement().transform.localScale.y, moduleX.getElement().transform.localScale.z));
-		Vector3 fscale = round(new Vector3(moduleX.getElement().transform.position.x, moduleX.getElement().transform.position.y, sright-correctFirstScale/2));
-		Vector3 sposition = round(new Vector3(correctSecondScale, moduleY.getElement().transform.localScale.y, moduleY.getElement().transform.localScale.z));
-		Vector3 sscale = round(new Vector3(moduleY.getElement().transform.position.x, moduleY.getElement().transform.position.y, sleft+correctSecondScale/2));
+		Vector3 firstScale = round(new Vector3(correctFirstScale, moduleX.getElement().transform.localScale.y, moduleX.getElement().transform.localScale.z));
+		Vector3 firstPosition = round(new Vector3(moduleX.getElement().transform.position.x, moduleX.getElement().transform.position.y, sright-correctFirstScale/2));
+		Vector3 secondScale = round(new Vector3(correctSecondScale, moduleY.getElement().transform.localScale.y, moduleY.getElement().transform.localScale.z));
+		Vector3 secondPosition = round(new Vector3(moduleY.getElement().transform.position.x, moduleY.getElement().transform.position.y, sleft+correctSecondScale/2));
 		
-        moduleX.getElement().transform.localScale = fposition;
-        moduleX.getElement().transform.position = fscale;
-        moduleY.getElement().transform.localScale = sposition;
-        moduleY.getElement().transform.position = sscale;
+        moduleX.getElement().transform.localScale = firstScale;
+        moduleX.getElement().transform.position = firstPosition;
+        moduleY.getElement().transform.localScale = secondScale;
+        moduleY.getElement().transform.position = secondPosition;
 
         
 		// createDimensionsOnGameObject places labels using world axis offsets, so the module is
 		// turned -90 degrees about the frame's starting point, labelled, and turned back by +90.
 		// The two turns have to stay paired.
 		moduleX.getElement().transform.RotateAround(startingPoint, Vector3.up, -90);
-		createDimensionsOnGameObject(moduleX.getElement().gameObject, fposition, XModule.BOTTOM_CONST);
+		createDimensionsOnGameObject(moduleX.getElement().gameObject, firstScale, XModule.BOTTOM_CONST);
 		
 		moduleX.getElement().transform.RotateAround(startingPoint, Vector3.up, 90);
 		//inverse order -> y then x
 		moduleY.getElement().transform.RotateAround(startingPoint, Vector3.up, -90);
-		createDimensionsOnGameObject(moduleY.getElement().gameObject, sposition, XModule.BOTTOM_CONST);
+		createDimensionsOnGameObject(moduleY.getElement().gameObject, secondScale, XModule.BOTTOM_CONST);
 		
 		moduleY.getElement().transform.RotateAround(startingPoint, Vector3.up, 90);
 

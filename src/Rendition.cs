@@ -35,12 +35,12 @@ public class Rendition
             // everything under it.
             UnityEngine.Object.Destroy((xmodules[i]).getParent());
         }
-        ArrayList al = GlobalAbstraction.getRenderedObjectsList();
-        foreach (GameObject go in al)
+        ArrayList renderedObjects = GlobalAbstraction.getRenderedObjectsList();
+        foreach (GameObject go in renderedObjects)
         {
             UnityEngine.Object.Destroy(go);
         }
-        al.Clear();
+        renderedObjects.Clear();
         XSketchUtil.updateFlow();
         Camera.allCameras[0].backgroundColor = Configuration.WORLD_BACKGROUND_COLOR;
         GameObject scene = GameObject.Find(Configuration.SCENE_CONST);

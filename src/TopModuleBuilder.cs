@@ -74,27 +74,27 @@ public class TopModuleBuilder {
 		Validation validation = GraphicUtils.checkBoundsAndCollisionYDirection(endingPosition);
 		if (!validation.isOK()) {
 			// Out of bounds or colliding: the height is clamped to GENERAL_MAX_HEIGTH.
-			Vector3 newWidthPoint = new Vector3(this.newObjectCoordinate.getWidthPoint().x, Configuration.GENERAL_MAX_HEIGTH / 10, this.newObjectCoordinate.getWidthPoint().z);
-			this.newObjectCoordinate.setHeightPoint(newWidthPoint);
+			Vector3 newHeightPoint = new Vector3(this.newObjectCoordinate.getWidthPoint().x, Configuration.GENERAL_MAX_HEIGTH / 10, this.newObjectCoordinate.getWidthPoint().z);
+			this.newObjectCoordinate.setHeightPoint(newHeightPoint);
 		}
 
 		// Below the minimum, the height is raised to the minimum for the current profile. It gets
 		// 1 or 2 extra units when that height lands next to a cube.
 		Validation heigthValidation = GraphicUtils.checkMinHeigthBounds(endingPosition, this.newObjectCoordinate.getStartingPoint().y);
 		if (!heigthValidation.isOK()) {
-			Vector3 newWidthPoint;
+			Vector3 newHeightPoint;
 			if (StartupWizard.toggle10x10)
-				newWidthPoint = new Vector3(this.newObjectCoordinate.getWidthPoint().x, Configuration.MIN_HEIGHT_OF_XMODULE_CROSSWIRE / 10 + this.newObjectCoordinate.getStartingPoint().y, this.newObjectCoordinate.getWidthPoint().z);
+				newHeightPoint = new Vector3(this.newObjectCoordinate.getWidthPoint().x, Configuration.MIN_HEIGHT_OF_XMODULE_CROSSWIRE / 10 + this.newObjectCoordinate.getStartingPoint().y, this.newObjectCoordinate.getWidthPoint().z);
 			else
-				newWidthPoint = new Vector3(this.newObjectCoordinate.getWidthPoint().x, Configuration.MIN_HEIGHT_OF_XMODULE_TRUSSWIRE / 10 + this.newObjectCoordinate.getStartingPoint().y, this.newObjectCoordinate.getWidthPoint().z);
-			if (GraphicUtils.checkNextToCube(this.newObjectCoordinate.getStartingPoint(), this.newObjectCoordinate.getWidthPoint(), newWidthPoint, null))
+				newHeightPoint = new Vector3(this.newObjectCoordinate.getWidthPoint().x, Configuration.MIN_HEIGHT_OF_XMODULE_TRUSSWIRE / 10 + this.newObjectCoordinate.getStartingPoint().y, this.newObjectCoordinate.getWidthPoint().z);
+			if (GraphicUtils.checkNextToCube(this.newObjectCoordinate.getStartingPoint(), this.newObjectCoordinate.getWidthPoint(), newHeightPoint, null))
 			{
 				if (StartupWizard.toggle10x10)
-					newWidthPoint = new Vector3(newWidthPoint.x, newWidthPoint.y + 1, newWidthPoint.z);
+					newHeightPoint = new Vector3(newHeightPoint.x, newHeightPoint.y + 1, newHeightPoint.z);
 				else
-					newWidthPoint = new Vector3(newWidthPoint.x, newWidthPoint.y + 2, newWidthPoint.z);
+					newHeightPoint = new Vector3(newHeightPoint.x, newHeightPoint.y + 2, newHeightPoint.z);
 			}
-			this.newObjectCoordinate.setHeightPoint (newWidthPoint);
+			this.newObjectCoordinate.setHeightPoint (newHeightPoint);
 		}
 
 		if (GraphicUtils.checkNextToCube(this.newObjectCoordinate.getStartingPoint(), this.newObjectCoordinate.getWidthPoint(), endingPosition, null))
