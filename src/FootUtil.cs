@@ -15,7 +15,7 @@ public class FootUtil {
 			ArrayList columnInY = (ArrayList)ent.Value;
 			foreach (FloorCoordinate fc in columnInY) {
 				foreach (FloorCoordinate fc2 in columnInY) {
-					inters.Add(new CollissionPair((XModule) GlobalAbstraction.instance.getObjectFromModel(fc.getXmoduleId()),(XModule)GlobalAbstraction.instance.getObjectFromModel(fc2.getXmoduleId())));
+					inters.Add(new CollissionPair(GlobalAbstraction.instance.getObjectFromModel(fc.getXmoduleId()),GlobalAbstraction.instance.getObjectFromModel(fc2.getXmoduleId())));
 				}
 			}
 		}

@@ -85,8 +85,7 @@ public class GraphicUtils{
 
 		float dist = -1;
 		if(plane.Raycast(ray, out dist)){
-			Vector3 test = Camera.allCameras[0].ScreenPointToRay(mousePosition).GetPoint(dist);
-			return test;
+			return ray.GetPoint(dist);
 			
 		}
 		return Vector3.zero;
@@ -107,8 +106,7 @@ public class GraphicUtils{
 
 		float dist = -1;
 		if(plane.Raycast(ray, out dist)){
-			Vector3 test = Camera.allCameras[0].ScreenPointToRay(mousePosition).GetPoint(dist);
-			return test;
+			return ray.GetPoint(dist);
 			
 		}
 		return Vector3.zero;
@@ -122,8 +120,7 @@ public class GraphicUtils{
 		
 		float dist = -1;
 		if(plane.Raycast(ray, out dist)){
-			Vector3 test = Camera.allCameras[0].ScreenPointToRay(mousePosition).GetPoint(dist);
-			return test;
+			return ray.GetPoint(dist);
 			
 		}
 		return Vector3.zero;
@@ -159,13 +156,11 @@ public class GraphicUtils{
 	/// A one-argument snap puts the point in the middle of a grid cell and sets y to 0.
 	/// </summary>
 	public static Vector3 snap3D (Vector3 origin){
-		Vector3 snappedPos = snap3DBetweenGridLines(origin);
-		return snappedPos;
+		return snap3DBetweenGridLines(origin);
 	}
 	
 	public static Vector3 snap3D (Vector3 origin, Vector3 startingPoint, float distance){
-		Vector3 snappedPos = snap3DBetweenGridLines(origin, startingPoint, distance);
-		return snappedPos;
+		return snap3DBetweenGridLines(origin, startingPoint, distance);
 	}
 	
 	public static Vector3 snapX(Vector3 origin){
@@ -433,8 +428,7 @@ public class GraphicUtils{
 		// with unrotated world offsets from the starting point.
 		float rotationAngle = GraphicUtils.rotateObjectXModule(oc, xmoduleGameObject.transform);
 		
-		XModule xmodule = new XModule(xmoduleGameObject,lowerLeftCorner, lowerRightCorner,upperLeftCorner, upperRightCorner, bottomSegment, topSegment, leftSegment, rightSegment, canvasFront, canvasBack, textFront, textBack, rotationAngle, configuration);
-		return xmodule;
+		return new XModule(xmoduleGameObject,lowerLeftCorner, lowerRightCorner,upperLeftCorner, upperRightCorner, bottomSegment, topSegment, leftSegment, rightSegment, canvasFront, canvasBack, textFront, textBack, rotationAngle, configuration);
 	}
 	
 	private static GameObject createLabelOnBanner(string id, GameObject canvas, bool front){ //bool front - true, false - back side
@@ -824,9 +818,7 @@ public class GraphicUtils{
 		foot.transform.parent = parent;
 		foot.transform.name = name;
 
-		Foot footObject = new Foot(foot, footsize) ;
-
-		return footObject;
+		return new Foot(foot, footsize);
 	}
 	
 	private static Cube createCube (Vector3 size, Vector3 startingPoint, Vector3 originWithinCube, Transform parent, string name){
@@ -1042,9 +1034,7 @@ public class GraphicUtils{
 		float yMouseWorldCoord = GraphicUtils.calculatePosInWorldCoord(objectCoordinate.getStartingPoint(), objectCoordinate.getWidthPoint(), Input.mousePosition).y;
 		
 		Vector3 unsnappedPosY = new Vector3(objectCoordinate.getWidthPoint().x, yMouseWorldCoord, objectCoordinate.getWidthPoint().z);
-		Vector3 newYPosition = GraphicUtils.snapY(unsnappedPosY);
-		
-		return newYPosition;
+		return GraphicUtils.snapY(unsnappedPosY);
 	}
 	public static Vector3 findSnappedYPosition(Vector3 oldPos, Vector3 newPos){
 		
@@ -1052,8 +1042,7 @@ public class GraphicUtils{
 		
 		
 		Vector3 unsnappedPosY = new Vector3(newPos.x, yMouseWorldCoord, newPos.z);
-		Vector3 newYPosition = GraphicUtils.snapY(unsnappedPosY);
-		return newYPosition;
+		return GraphicUtils.snapY(unsnappedPosY);
 	}
 	
 	public static Validation checkBoundsAndCollisionYDirection(Vector3 newPosition){
@@ -1179,12 +1168,8 @@ public class GraphicUtils{
 			// one more module than the number of stored positions.
 			for(int j=0; j<xmodules[i].getConfiguration().getRightConnectorPositions().Length; j++){
 				Vector3 vec = xmodules[i].getConfiguration().getRightConnectorPositions()[j];
-                Module [] modAround = new Module[2];
-                modAround[0] = changeSegment.getModules()[j];
-                modAround[1] =  changeSegment.getModules()[j+1];
-                
 				changeSegment.getConnectors()[j].getElement().transform.localPosition = vec;
-                recalculateConnector(changeSegment.getConnectors()[j], modAround[0], modAround[1]);
+                recalculateConnector(changeSegment.getConnectors()[j], changeSegment.getModules()[j], changeSegment.getModules()[j+1]);
 
 			}
 
@@ -1192,12 +1177,8 @@ public class GraphicUtils{
 			for(int j=0; j<xmodules[i].getConfiguration().getLeftConnectorPositions().Length; j++){
 
 				Vector3 vec = xmodules[i].getConfiguration().getLeftConnectorPositions()[j];
-                Module [] modAround = new Module[2];
-                modAround[0] = changeSegment.getModules()[j];
-                modAround[1] =  changeSegment.getModules()[j+1];
-                
 				changeSegment.getConnectors()[j].getElement().transform.localPosition = vec;
-                recalculateConnector(changeSegment.getConnectors()[j], modAround[0], modAround[1]);
+                recalculateConnector(changeSegment.getConnectors()[j], changeSegment.getModules()[j], changeSegment.getModules()[j+1]);
 
 			}
 

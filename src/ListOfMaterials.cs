@@ -84,12 +84,12 @@ public class ListOfMaterials : MonoBehaviour
         ArrayList smallFeetList = new ArrayList();
         ArrayList largeFeetList = new ArrayList();
         XModule[] xmodules = GlobalAbstraction.instance.getAllXModules();
-        if ((xmodules) == null || (xmodules).Length == 0)
+        if (xmodules == null || xmodules.Length == 0)
         {
             // With no modules, only the accessories are listed.
             return generateAccessories();
         }
-        for (int i = 0; i < (xmodules).Length; i++)
+        for (int i = 0; i < xmodules.Length; i++)
         {
             addToSortedList(XModuleUtils.getModulesAsList(xmodules[i]), moduleList);
             addToSortedList(XModuleUtils.getCubesAsList(xmodules[i]), cubeList);
@@ -156,7 +156,7 @@ public class ListOfMaterials : MonoBehaviour
         string accessories = generateAccessories();
         string bannersText = string.Empty;
         string block;
-        for (int i = 0; i < (xmodules).Length; i++)
+        for (int i = 0; i < xmodules.Length; i++)
         {
             if (xmodules[i].getCanvasFront() != null && xmodules[i].getCanvasFront().isVisible())
             {

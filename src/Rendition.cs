@@ -33,7 +33,7 @@ public class Rendition
         {
             // This destroys the object returned by getParent() for each module, together with
             // everything under it.
-            UnityEngine.Object.Destroy((xmodules[i]).getParent());
+            UnityEngine.Object.Destroy(xmodules[i].getParent());
         }
         ArrayList renderedObjects = GlobalAbstraction.getRenderedObjectsList();
         foreach (GameObject go in renderedObjects)

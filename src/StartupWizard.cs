@@ -287,7 +287,7 @@ public class StartupWizard : MonoBehaviour {
 	/// A US maximum length is multiplied by 2.5, so 40 gives 100 and matches the metric default.
 	/// </summary>
 	public static float getMaxLengthSliderValue() {
-		return (metric) ? maxLengthSliderValue : maxLengthSliderValueUS*2.5f;
+		return (metric) ? maxLengthSliderValue : maxLengthSliderValueUS*Configuration.US_MEASURES_CONSTANT;
 	}
 	
 	public static void setMaxLengthSliderValue(float maxLengthSliderValue) {
